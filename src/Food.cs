@@ -90,10 +90,9 @@ public class Food : MonoBehaviour {
 		if (bDepth) {
 			//Y軸の値により奥行きを設定する
 			iListNum = MyLibrary.MyMethod.getFoodTargetNum(ref gcGame.listFoodAppear, iFoodNum);
-			if (iListNum != 0) {
+			if (iListNum != -1) {
 				// Sorting depth follows the negated y, so a food lower on screen draws in front;
-				// e.g. y = -120 gives depth 120 and y = 80 gives -80. Entry 0 of the list is never
-				// given a depth here.
+				// e.g. y = -120 gives depth 120 and y = 80 gives -80.
 				gcGame.listFoodAppear[iListNum].uisObj.depth = Mathf.RoundToInt(gcGame.listFoodAppear[iListNum].goObj.transform.localPosition.y * -1);
 			}
 		}

@@ -23,13 +23,13 @@ public class TypingText : MonoBehaviour
     public bool bNormalSpeed;
     public bool bStgEnd;
 
-    StoryMng GC_StoryManager;
+    StoryPropertyMng GC_StoryManager;
 
 
 
     void Start()
     {
-        GC_StoryManager = GameObject.FindWithTag("Manager").GetComponent<StoryMng>();
+        GC_StoryManager = GameObject.FindWithTag("Manager").GetComponent<StoryPropertyMng>();
     }
 
     /// <summary>
