@@ -38,12 +38,13 @@ public static class Scenes {
 			var go = obj("Food" + i);
 			go.transform.localPosition = new Vector3(300f * i - 150f, 0f, 0f);
 			go.AddComponent<AudioSource>().clip = Resources.Load("Sounds/button") as AudioClip;
+			var fa = new GameMng.FoodAppear { goObj = go, uisObj = go.AddComponent<UISprite>(), bcObj = go.AddComponent<BoxCollider>(),
+				twpObj = go.AddComponent<TweenPosition>(), twsObj = go.AddComponent<TweenScale>() };
 			var food = go.AddComponent<Food>();
 			food.iFoodNum = i + 1;
 			setField(food, "fXPosMin", 300f * i - 300f);
 			setField(food, "fXPosMax", 300f * i);
-			var fa = new GameMng.FoodAppear { goObj = go, uisObj = go.AddComponent<UISprite>(), bcObj = go.AddComponent<BoxCollider>(),
-				twpObj = go.AddComponent<TweenPosition>(), twsObj = go.AddComponent<TweenScale>() };
+			fa.twpObj.enabled = false;
 			fa.twpObj.onFinished = food.stopMove;
 			fa.twsObj.enabled = false;
 			fa.twsObj.to = new Vector3(0.8f, 0.8f, 1f);
