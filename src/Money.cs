@@ -43,7 +43,7 @@ public class Money : MonoBehaviour {
 		generateParticle();			//パーティクルを指定位置にコインの位置同じくらいで生成する
 		
 		gameObject.GetComponent<AudioSource>().clip = Resources.Load ("Sounds/heart") as AudioClip;		//指定のサウンドを設定
-		gameObject.GetComponent<AudioSource>().PlayOneShot(gameObject.GetComponent<AudioSource>().clip);	//ピックアップ音再生
+		gcGame.GetComponent<AudioSource>().PlayOneShot(gameObject.GetComponent<AudioSource>().clip);	//ピックアップ音再生
 		// The collider is turned off first so the coin cannot be collected twice in the same
 		// frame.
 		GetComponent<BoxCollider>().enabled = false;

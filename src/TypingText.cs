@@ -48,14 +48,14 @@ public class TypingText : MonoBehaviour
 
         bAnimeStart = true;
 
-        this.fSumTimeQ += Time.deltaTime;
+        this.fSumTimeQ += this.fIntervalQ;
         if (bHighSpeed == true)
         {
             // In high-speed mode the advance button's collider stays off until the whole line has
             // been shown.
             GC_StoryManager.goNextBtn.GetComponent<BoxCollider>().enabled = false;
         }
-        if (this.bAnimeStart && this.fSumTimeQ > this.fIntervalQ)
+        if (this.bAnimeStart && this.fSumTimeQ >= this.fIntervalQ)
         {
             if (this.strMessageText.Length > this.iTextQLen)
             {

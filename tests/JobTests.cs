@@ -186,7 +186,7 @@ public class JobTests {
 				listShown.Add(spm.uilTextLabel.text);
 			}
 		}
-		Assert.Equal(new[] { null, "a", "ab", "abc" }, listShown);
+		Assert.Equal(new[] { "a", "ab", "abc" }, listShown);
 		Assert.True(spm.goNextBtn.GetComponent<BoxCollider>().enabled);
 	}
 }
