@@ -29,7 +29,6 @@ public class SmogScroll : MonoBehaviour {
 	/// <summary>
 	/// 煙りの状態を変更する
 	/// </summary>
-	/// <returns>The f otchange.</returns>
 	IEnumerator waitForChange() {
 
 		if (firstFlg) {

@@ -106,7 +106,7 @@ public class SroryHistryPanel : MonoBehaviour {
 	/// <summary>
 	/// ArryのCollider無効にする
 	/// </summary>
-	/// <param name="bcObjs">Bolder コレ obj.</param>
+	/// <param name="bcObjs">Bc objs.</param>
 	private void allArryBtnColSet(BoxCollider[] bcObjs){
 		for (int j=0; j<bcObjs.Length; j++) {
 			bcObjs[j].enabled = false;
@@ -119,7 +119,7 @@ public class SroryHistryPanel : MonoBehaviour {
 	/// <param name="uisBtn">Uis button.</param>
 	/// <param name="uilBtn">Uil button.</param>
 	/// <param name="sLabelText">S label text.</param>
-	/// <param name="bcBtn">Bolde button.</param>
+	/// <param name="bcBtn">Bc button.</param>
 	private void setBtnActive(UISprite uisBtn, UILabel uilBtn, string sLabelText, BoxCollider bcBtn){
 
 		uisBtn.color = new Color32 (255, 255, 255, 255);		//ボタンの見た目設定
