@@ -7,7 +7,7 @@ using Xunit;
 // The stand-in's world is static: one test at a time, each from an empty scene and no saved keys.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>The rules the jobs rest on.</summary>
+/// <summary>The rules the scripts rest on.</summary>
 public class RuleTests {
 	public RuleTests() => PlayerPrefs.DeleteAll();
 

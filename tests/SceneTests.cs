@@ -4,9 +4,9 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, through the example's scenes and the stand-in's frames.</summary>
-public class JobTests {
-	public JobTests() => PlayerPrefs.DeleteAll();
+/// <summary>What each script does in the example's scenes, run by the stand-in's frames.</summary>
+public class SceneTests {
+	public SceneTests() => PlayerPrefs.DeleteAll();
 
 	[Fact]
 	public void foodWandersInItsRangeFacingItsWayWithDepthFromY() {
